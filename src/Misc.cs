@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
 
 // ReSharper disable once CheckNamespace
 namespace Bohr_Model_Generator
@@ -26,6 +28,18 @@ namespace Bohr_Model_Generator
 
 			// The three-argument overload returns an opaque colour, discarding the input's alpha.
 			return Color.FromArgb(r, g, b);
+		}
+		
+		/// <summary>
+		/// Sets anti-aliased, highest-quality drawing and text rendering.
+		/// </summary>
+		public static void SetHigestQuality(this Graphics g)
+		{
+			g.SmoothingMode = SmoothingMode.AntiAlias;
+			g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+			g.PixelOffsetMode = PixelOffsetMode.HighQuality;
+			g.CompositingQuality = CompositingQuality.HighQuality;
+			g.TextRenderingHint = TextRenderingHint.AntiAlias;
 		}
 	}
 }
