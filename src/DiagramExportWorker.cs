@@ -29,7 +29,7 @@ namespace Bohr_Model_Generator
 			string ext = "." + p.Format.ToString().ToLower();
 			
 			//create directory
-			string dir = p.Directory + @"\" + _SUB_DIR + @"\";
+			string dir = Path.Combine(p.Directory, _SUB_DIR) + Path.DirectorySeparatorChar;
 				
 			if (!Directory.Exists(dir))
 			{

@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Bohr_Model_Generator;
 using Xunit;
 
@@ -42,6 +45,86 @@ namespace BohrModelGenerator.Tests
 				Assert.Same(form.elementList.Items[78], model.Element);
 				Assert.Equal(Color.Red.ToArgb(), preview.GetPixel(500, 363).ToArgb());
 			}
+		}
+
+		[Fact]
+		public void ExportWritesOneImagePerElementIntoDiagrams()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			using (var form = new MainForm())
+			{
+				((BohrModel)form.propertyGrid.SelectedObject).Dimensions = 32;
+				form.formatBox.SelectedItem = ImageFormat.Gif;
+
+				//one message box: "Exporting Finished!"
+				Assert.Equal(1, ExportAndAnswer(form, folder));
+				Assert.Equal(118, form.progressBar.Value);
+				Assert.Equal(118, Directory.GetFiles(Path.Combine(folder, "Diagrams")).Length);
+				foreach (Element el in form.elementList.Items)
+				{
+					using (var image = Image.FromFile(Path.Combine(folder, "Diagrams", el.Name + ".gif")))
+					{
+						Assert.Equal(ImageFormat.Gif, image.RawFormat);
+						Assert.Equal(32, image.Width);
+					}
+				}
+			}
+			Directory.Delete(folder, true);
+		}
+
+		[Fact]
+		public void ExportIntoAFolderThatCannotBeMadeReportsAndWritesNothing()
+		{
+			//a file stands where the folder would be
+			string file = Path.GetTempFileName();
+			using (var form = new MainForm())
+			{
+				//one message box: the error, and no "Exporting Finished!"
+				Assert.Equal(1, ExportAndAnswer(form, file));
+				Assert.Equal(0, form.progressBar.Value);
+				Assert.True(File.Exists(file));
+				Assert.Equal(0, new FileInfo(file).Length);
+			}
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void CancelStopsTheExportPartWay()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			using (var form = new MainForm())
+			{
+				//a button clicks only while it is shown
+				form.Show();
+
+				//no "Exporting Finished!" after a cancel
+				Assert.Equal(0, ExportAndAnswer(form, folder, true));
+				Assert.InRange(Directory.GetFiles(Path.Combine(folder, "Diagrams")).Length, 0, 117);
+				Assert.True(form.elementList.Enabled);
+			}
+			Directory.Delete(folder, true);
+		}
+
+		//runs the form's export, closes each message box the worker shows and counts them
+		static int ExportAndAnswer(MainForm form, string folder, bool cancel = false)
+		{
+			int boxes = 0;
+			DateTime end = DateTime.Now.AddMinutes(2);
+
+			form.Export(folder);
+			if (cancel)
+				form.cancelButton.PerformClick();
+			while (!form.exportButton.Enabled && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+				{
+					++boxes;
+					box.Invoke((Action)box.Close);
+				}
+			}
+			Assert.True(form.exportButton.Enabled);
+			return boxes;
 		}
 	}
 }
