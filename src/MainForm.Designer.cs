@@ -29,7 +29,6 @@ namespace Bohr_Model_Generator
 			// 
 			// previewPanel
 			// 
-			this.previewPanel.BackColor = System.Drawing.SystemColors.Control;
 			this.previewPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
 			this.previewPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.previewPanel.Name = "previewPanel";

@@ -34,7 +34,7 @@ namespace BohrModelGenerator.Tests
 				Assert.NotEqual(Color.Magenta.ToArgb(), bm.GetPixel(500, 925).ToArgb());
 			}
 		}
-	
+
 		[Fact]
 		public void SymbolSectionDashedAndGradientOptionsDraw()
 		{
