@@ -105,6 +105,11 @@ namespace Bohr_Model_Generator
 
 		private void SetupGraphicsObject()
 		{
+			if (_GFX != null)
+				_GFX.Dispose();
+			if (_drawingSurface != null)
+				_drawingSurface.Dispose();
+			
 			_drawingSurface = new Bitmap(_bitmapDim, _bitmapDim);
 			_GFX = Graphics.FromImage(_drawingSurface);
 
@@ -148,7 +153,8 @@ namespace Bohr_Model_Generator
 			// from outside is always ignored.
 			const float DEFAULT_FONT_SIZE = 2;
 			
-			CaptionFont = new Font(CaptionFont.FontFamily, DEFAULT_FONT_SIZE, CaptionFont.Style);
+			using (Font oldFont = CaptionFont)
+				CaptionFont = new Font(oldFont.FontFamily, DEFAULT_FONT_SIZE, oldFont.Style);
 			
 			float fontWidth = DEFAULT_FONT_SIZE;
 			
@@ -162,7 +168,8 @@ namespace Bohr_Model_Generator
 			// keeps size 2.
 			while (fontWidth < _nucleusDiameter - minAllowedWidth)
 			{
-				CaptionFont = new Font(CaptionFont.FontFamily, CaptionFont.Size + 1, CaptionFont.Style);
+				using (Font oldFont = CaptionFont)
+					CaptionFont = new Font(oldFont.FontFamily, oldFont.Size + 1, oldFont.Style);
 				fontWidth = _GFX.MeasureString(text, CaptionFont).Width;
 			}
 		}
@@ -305,7 +312,6 @@ namespace Bohr_Model_Generator
 			PointF center = new PointF(_bitmapDim / 2, _bitmapDim / 2);
 			using (Pen electronPen = new Pen(ElectronStrokeColor, GetElectronStrokeWidth()))
 			{
-				// This brush is never disposed.
 				SolidBrush electronBrush = new SolidBrush(ElectronColor1);
 	
 				bool first = true;
@@ -364,6 +370,7 @@ namespace Bohr_Model_Generator
 							_GFX.DrawEllipse(electronPen, electronRect);
 					}
 				}
+				electronBrush.Dispose();
 			}
 		}
 		
@@ -396,7 +403,7 @@ namespace Bohr_Model_Generator
 			SetOrbitSpacing();
 			
 			// The bitmap is rebuilt only when the size changes or it does not yet exist. Any
-			// existing bitmap and Graphics are replaced without being disposed.
+			// existing bitmap and Graphics are disposed first.
 			if (changingSize || _drawingSurface == null)
 				SetupGraphicsObject();
 		}
