@@ -69,10 +69,6 @@ namespace Bohr_Model_Generator
 		
 		private void SetNucleusDiameter ()
 		{
-			int numShells = _element.Shells.Length;
-			// An element with zero shells makes this integer division throw.
-			double shellWidth = _bitmapDim / numShells;
-			
 			//nucleus size, a percent of the bitmap size
 			const double NUCLEUS_PERCENT = 0.14;
 			// The + 0.5 rounds to the nearest pixel. Example: 1000 px gives 140, 16 px gives 2.
@@ -122,8 +118,6 @@ namespace Bohr_Model_Generator
 		{
 			// Each call clears and redraws the shared bitmap, so a caller keeping an earlier
 			// result sees it overwritten.
-			Rectangle destRect = new Rectangle(Point.Empty, _drawingSurface.Size);
-
 			//fill back ground
 			_GFX.Clear(BackColor);
 			
@@ -288,10 +282,7 @@ namespace Bohr_Model_Generator
 						orbitDiameter -= (int)(_electronDiameter * 1.5 + 0.5);
 					}
 					
-					int width = orbitDiameter;
-					int height = orbitDiameter;
-					
-					orbitSize = new Size(width, height);
+					orbitSize = new Size(orbitDiameter, orbitDiameter);
 									
 					x = _bitmapDim / 2 - orbitSize.Width / 2;
 					y = _bitmapDim / 2 - orbitSize.Height / 2;
