@@ -155,12 +155,12 @@ namespace Bohr_Model_Generator
 			const float CAPTION_MARGIN = 0.3f;
 			// Text may take up to 70% of the nucleus diameter. Example: a 140 px nucleus allows
 			// text about 98 px wide.
-			int minAllowedWidth = (int)(CAPTION_MARGIN * _nucleusDiameter);
+			int marginWidth = (int)(CAPTION_MARGIN * _nucleusDiameter);
 			
 			// Grows the font one point at a time until the text is at least that wide, so the
 			// final width can go just past the limit. A zero nucleus diameter skips the loop and
 			// keeps size 2.
-			while (fontWidth < _nucleusDiameter - minAllowedWidth)
+			while (fontWidth < _nucleusDiameter - marginWidth)
 			{
 				using (Font oldFont = CaptionFont)
 					CaptionFont = new Font(oldFont.FontFamily, oldFont.Size + 1, oldFont.Style);
