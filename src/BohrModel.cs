@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
@@ -109,7 +108,6 @@ namespace Bohr_Model_Generator
 			_drawingSurface = new Bitmap(_bitmapDim, _bitmapDim);
 			_GFX = Graphics.FromImage(_drawingSurface);
 
-			// SetHigestQuality is called on the Graphics object exactly as named.
 			_GFX.SetHigestQuality();
 		}
 

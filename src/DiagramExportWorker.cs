@@ -1,4 +1,3 @@
-using Bohr_Model_Generator;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -6,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 
 namespace Bohr_Model_Generator
 {
@@ -96,7 +94,7 @@ namespace Bohr_Model_Generator
 					// Opens the output folder; a failure to launch it is ignored.
 					Process.Start(dir);
 				}
-				catch (System.ComponentModel.Win32Exception)
+				catch (Win32Exception)
 				{
 				}
 			}
