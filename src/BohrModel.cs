@@ -108,7 +108,7 @@ namespace Bohr_Model_Generator
 			_drawingSurface = new Bitmap(_bitmapDim, _bitmapDim);
 			_GFX = Graphics.FromImage(_drawingSurface);
 
-			_GFX.SetHigestQuality();
+			_GFX.SetHighestQuality();
 		}
 
 		//gets the bitmap

@@ -33,7 +33,7 @@ namespace Bohr_Model_Generator
 		/// <summary>
 		/// Sets anti-aliased, highest-quality drawing and text rendering.
 		/// </summary>
-		public static void SetHigestQuality(this Graphics g)
+		public static void SetHighestQuality(this Graphics g)
 		{
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 			g.InterpolationMode = InterpolationMode.HighQualityBicubic;
